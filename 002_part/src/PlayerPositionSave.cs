@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class PlayerPositionSave : MonoBehaviour {
+
+	public Transform player;
+	private float x;
+	private float y;
+	private float z;
+
+	void Awake () {
+
+	}
+
+	/// <summary>
+	/// The scene position is kept as the fallback for each axis that Load reads.
+	/// </summary>
+	void Start () {
+
+		x = player.transform.position.x;
+		y = player.transform.position.y;
+		z = player.transform.position.z;
+
+		if (PlayerPrefs.HasKey ("x") &&
+		    PlayerPrefs.HasKey ("y") &&
+		    PlayerPrefs.HasKey ("z")) {
+			Load();	
+		}
+	}
+	
+	void Update () {
+	
+		x = player.transform.position.x;
+		y = player.transform.position.y;
+		z = player.transform.position.z;
+
+		// Saves every frame, so the last position is stored without an explicit save step.
+		Save ();		
+	}
+
+	public void Save() {
+		PlayerPrefs.SetFloat ("x", player.transform.position.x);
+		PlayerPrefs.SetFloat ("y", player.transform.position.y);
+		PlayerPrefs.SetFloat ("z", player.transform.position.z);
+	}
+
+	void Load () {
+
+		player.transform.position = new Vector3 (
+			PlayerPrefs.GetFloat("x", x), 
+			PlayerPrefs.GetFloat("y", y),
+			PlayerPrefs.GetFloat("z", z));
+	}
+}
