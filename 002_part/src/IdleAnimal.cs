@@ -55,6 +55,10 @@ public class IdleAnimal : MonoBehaviour
 					// The attack target stops 2.6 units short of the player, on the side the
 					// animal comes from.
 					agent.SetDestination(Player.transform.position - ((dirToPlayer.normalized) * 2.6f));
+					if (agent.remainingDistance < 0.5f)
+					{
+						PlayerHealth.PlayerH.HealthDieying = true;
+					}
 					if (agent.remainingDistance < 0.5f && !GetComponent<Animation>().IsPlaying("attack1"))
 					{
 						GetComponent<Animation>().Play("attack1");

@@ -233,6 +233,7 @@ public class Inventory : MonoBehaviour
 			LeafCount -= 10;
 			PlayerPrefs.SetInt("LeafCount", LeafCount);
 			LeafText.text = LeafCount.ToString();	
+			Instantiate(HousePrefab, HouseDropPoint.position, HouseDropPoint.rotation);
 		    HousePanel.SetActive(false);
 			PanelCloseButton.SetActive(false);
 			ConstructionWait.construct();			

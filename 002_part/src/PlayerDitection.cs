@@ -1,11 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// Trigger that tells its AiAnimal when the player comes within range and hands it the player
+/// Trigger that tells its IdleAnimal when the player comes within range and hands it the player
 /// object.
 /// </summary>
 public class PlayerDitection : MonoBehaviour {
-	public AiAnimal SendAiAnimal;
+	public IdleAnimal SendAiAnimal;
 	public AudioClip attackSound;
 	private AudioSource audio;
 	

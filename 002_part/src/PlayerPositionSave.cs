@@ -7,14 +7,11 @@ public class PlayerPositionSave : MonoBehaviour {
 	private float y;
 	private float z;
 
-	void Awake () {
-
-	}
-
 	/// <summary>
-	/// The scene position is kept as the fallback for each axis that Load reads.
+	/// The scene position is kept as the fallback for each axis that Load reads. Loading in Awake
+	/// lets a saved quest's Awake that runs after it still move the player to its spawn point.
 	/// </summary>
-	void Start () {
+	void Awake () {
 
 		x = player.transform.position.x;
 		y = player.transform.position.y;
