@@ -97,6 +97,7 @@ public static class Scenes
 		Make("Spawn3", new Vector3(30, 10, -25));
 		Make("HouseDropPoint", new Vector3(-20, 10, -20));
 		Make("WaterTrigger", new Vector3(0, 7, -40), null, "WaterTrigger", 4f, true);
+		Make("WaterSurface", new Vector3(0, 10, -40));
 		Make("Sea", new Vector3(0, 10, -60), null, null, 3f, true).AddComponent<SeaWaterEnter>();
 		Make("SnowZone", new Vector3(40, 10, 40), null, null, 5f, true).AddComponent<SnowTrigger>();
 		GameObject sound = Make("SoundZone", new Vector3(-40, 10, 40), null, null, 5f, true);
