@@ -16,7 +16,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<(GameObject obj, double at)> doomed = new List<(GameObject, double)>();
-		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<(Type, string), (MethodInfo method, bool takesArgument)> messages = new Dictionary<(Type, string), (MethodInfo, bool)>();
 		internal static int building;
 		internal static int nextLevel = -1;
 
@@ -65,13 +65,16 @@ namespace UnityEngine
 		internal static void Send(Component target, string message, object argument = null)
 		{
 			Type type = target.GetType();
-			if (!messages.TryGetValue((type, message), out MethodInfo method))
-				messages[(type, message)] = method = type.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (method == null)
+			if (!messages.TryGetValue((type, message), out var found))
+			{
+				MethodInfo method = type.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				messages[(type, message)] = found = (method, method?.GetParameters().Length > 0);
+			}
+			if (found.method == null)
 				return;
 			try
 			{
-				method.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { argument });
+				found.method.Invoke(target, found.takesArgument ? new[] { argument } : null);
 			}
 			catch (TargetInvocationException e)
 			{
