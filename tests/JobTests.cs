@@ -196,7 +196,15 @@ public class JobTests
 		for (int swing = 0; swing < 4; swing++)
 			Swing();
 		Assert.True(Shown("Tree"));
-		Swing();
+		Run("press Attack", "frames 1", "release Attack", "goto Windmill 30");
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		Run("frames 2");
+		Console.SetOut(console);
+		Assert.Equal("", log.ToString());
+		Assert.True(Shown("Tree"));
+		Run("goto Tree", "frames 1");
 		Assert.False(Shown("Tree"));
 		Near(At("DropPoint"), At("Log(Clone)"));
 		Assert.Equal(1f, Bar("TreeBar").fillAmount);
@@ -236,6 +244,10 @@ public class JobTests
 		Assert.False(arrow.GetComponent<ArrowStuck>().enabled);
 		Assert.True(Shown("Skull"));
 		Assert.True(Game.Find("FleeAnimal").GetComponent<Animation>().IsPlaying("death"));
+		AudioSource cry = Game.Find("FleeAnimal").GetComponent<AudioSource>();
+		cry.lastOneShot = null;
+		Run("frames 1");
+		Assert.Null(cry.lastOneShot);
 		Run("frames 250");
 		Assert.False(Shown("FleeAnimal"));
 		Assert.True(Shown("Meat"));

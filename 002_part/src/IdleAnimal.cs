@@ -76,7 +76,8 @@ public class IdleAnimal : MonoBehaviour
 			}
 		}
 		
-		else if (Die)
+		// Runs once, as the collider is turned off here; the death sound and food are not repeated.
+		else if (Die && GetComponent<Collider>().enabled)
 		{
 			agent.speed = 0;
 			GetComponent<Animation>().Play("death");

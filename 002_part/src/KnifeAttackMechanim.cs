@@ -44,7 +44,7 @@ public class KnifeAttackMechanim : MonoBehaviour
 			GetComponent<AudioSource>().PlayOneShot(KnifeWoodCut);
 			SendTreeBarMsg.TreeBarReduce();
 		}
-		if (!treeRaycast)
+		if (!treeRaycast && !AnimalRaycast)
 		{
 			GetComponent<AudioSource>().PlayOneShot(KnifeAttack);
 		}		

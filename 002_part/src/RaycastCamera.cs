@@ -82,8 +82,8 @@ public class RaycastCamera : MonoBehaviour {
 		}
 
 		// hit holds the last cast of the frame, so a tree is felled only when that cast still hits
-		// it; if it hit nothing, hit.collider is null here.
-		if (TreeBar.fillAmount <= 0f && hit.collider.gameObject.tag == "Tree") {
+		// it; if it hit nothing, the bar stays empty until the tree is looked at again.
+		if (TreeBar.fillAmount <= 0f && hit.collider != null && hit.collider.gameObject.tag == "Tree") {
 
 			Destroy (hit.collider.gameObject);
 			// The bar is reset for the next tree before the log is dropped.
@@ -97,9 +97,9 @@ public class RaycastCamera : MonoBehaviour {
 			log.transform.rotation = DropPoint.rotation;
 		}
 
-		// Enables KillTrig for one second, then refills the bar; this runs every frame while the
-		// bar is empty, so several reloads can start.
-		if (AnimalBar.fillAmount <= 0f ) {
+		// Enables KillTrig for one second, then refills the bar; while KillTrig is on, no second
+		// reload starts.
+		if (AnimalBar.fillAmount <= 0f && !KillTrig.activeSelf) {
 			KillTrig.SetActive (true);
 
 			StartCoroutine (ReloadAnimalBar());

@@ -42,8 +42,7 @@ public class Swimming : MonoBehaviour {
 						// At exactly 8 neither branch runs, so the last settings stay.
 						if (gameObject.transform.position.y < 8f) {
 								RenderSettings.fog = true;
-								// Color takes 0 to 1 channels, so 191 and 255 are clamped to 1.
-								RenderSettings.fogColor = new Color (0f, 191f, 255f);
+								RenderSettings.fogColor = new Color (0f, 191f / 255f, 1f);
 								RenderSettings.fogDensity = 0.002f;
 								RenderSettings.skybox = SkyWater;
 						} else if (gameObject.transform.position.y > 8f) {
