@@ -92,7 +92,7 @@ public class IdleAnimal : MonoBehaviour
 	{
 		if (other.transform.tag == "Arrow")
 		{
-			GameObject Skull = (GameObject)Instantiate(Skullpref, this.transform.position, Quaternion.identity);
+			GameObject Skull = Instantiate(Skullpref, this.transform.position, Quaternion.identity);
 			Skull.transform.position = new Vector3(transform.position.x, transform.position.y , transform.position.z);
 			Die=true;
 		}

@@ -409,7 +409,7 @@ public class Inventory : MonoBehaviour
 	{
 		// Spawns at DropPoint and takes its rotation too. After placing, another campfire has to
 		// be bought.
-		GameObject SpawnCampFire = (GameObject) Instantiate(CampFirePrefab, DropPoint.position, Quaternion.identity);
+		GameObject SpawnCampFire = Instantiate(CampFirePrefab, DropPoint.position, Quaternion.identity);
 		SpawnCampFire.transform.position = DropPoint.position;
 		SpawnCampFire.transform.rotation = DropPoint.rotation;
 		UseCampFireButton.SetActive(false);

@@ -92,7 +92,7 @@ public class RaycastCamera : MonoBehaviour {
 			KnifeAttackMechanim.Knife.treeRaycast = false;
 			HammerAttackMechanim.AxeAttack.treeRaycast = false;
 				
-			GameObject log = (GameObject)Instantiate(Logs, DropPoint.position, Quaternion.identity);
+			GameObject log = Instantiate(Logs, DropPoint.position, Quaternion.identity);
 			log.transform.position = DropPoint.position;
 			log.transform.rotation = DropPoint.rotation;
 		}
