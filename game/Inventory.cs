@@ -62,7 +62,7 @@ public class Inventory : MonoBehaviour
 		PanelCloseButton.SetActive(false);
 		UseCampFireButton.SetActive(false);
 		BuyCampFireButton.SetActive(true);
-		StartCoroutine(Messagetexthide());
+		StartCoroutine(WaitToHideMessage());
 	}
 	
 	public void PickedLog()
@@ -419,7 +419,7 @@ public class Inventory : MonoBehaviour
 	/// <summary>
 	/// Only waits 2 seconds; callers do the hiding after it.
 	/// </summary>
-	public IEnumerator Messagetexthide()
+	public IEnumerator WaitToHideMessage()
 	{
 		yield return new WaitForSeconds(2);
 
@@ -429,7 +429,7 @@ public class Inventory : MonoBehaviour
 	/// </summary>
 	IEnumerator HideMsg()
 	{
-		yield return StartCoroutine(Messagetexthide());
+		yield return StartCoroutine(WaitToHideMessage());
 		MessageText.text = string.Empty;
 	}	
 }

@@ -50,7 +50,7 @@ public class PlayerHealth : MonoBehaviour
 		MushroomText.text = MushroomCount.ToString();
 		BloodEffect.enabled = false;
 		HealthDieying = false;
-		StartCoroutine(Messagetexthide());
+		StartCoroutine(WaitToHideMessage());
 	}
 
 	void Update ()
@@ -148,12 +148,12 @@ public class PlayerHealth : MonoBehaviour
 	/// <summary>
 	/// Only a 2 second wait; HideMsg chains it so the message clears after 2 seconds.
 	/// </summary>
-	public IEnumerator Messagetexthide() {
+	public IEnumerator WaitToHideMessage() {
 		yield return new WaitForSeconds (2.0f);
 	}
 	
 	IEnumerator HideMsg() {
-		yield return StartCoroutine(Messagetexthide());
+		yield return StartCoroutine(WaitToHideMessage());
 		MessageText.text = string.Empty;
 	}
 

@@ -34,7 +34,7 @@ public class Task1 : MonoBehaviour {
 			BagButton.SetActive(false);
 			ArrowDirection.SetActive(true);
 			// Only waits; it clears no text by itself.
-			StartCoroutine (Messagetexthide());
+			StartCoroutine (WaitToHideMessage());
 		}
 	}
 
@@ -44,11 +44,11 @@ public class Task1 : MonoBehaviour {
 	}
 	
 	IEnumerator HideMsg() {
-		yield return StartCoroutine(Messagetexthide());
+		yield return StartCoroutine(WaitToHideMessage());
 		MessageText.text = string.Empty;
 	}
 	
-	public IEnumerator Messagetexthide() {
+	public IEnumerator WaitToHideMessage() {
 		yield return new WaitForSeconds (2.0f);
 	}
 

@@ -30,7 +30,7 @@ public class Task3 : MonoBehaviour {
 	}
 	
 	void Start () {
-		StartCoroutine(Messagetexthide());
+		StartCoroutine(WaitToHideMessage());
 	}
 	void Update () {
 	}
@@ -53,12 +53,12 @@ public class Task3 : MonoBehaviour {
 		}
 	}
 	
-	public IEnumerator Messagetexthide() {
+	public IEnumerator WaitToHideMessage() {
 		yield return new WaitForSeconds (2.0f);
 	}
 	
 	IEnumerator HideMsg() {
-		yield return StartCoroutine(Messagetexthide());
+		yield return StartCoroutine(WaitToHideMessage());
 		MessageText.text = string.Empty;
 	}
 }
